@@ -1,4 +1,4 @@
-// Does the engine's part: builds the scene, then calls Awake and Update as Unity would.
+// Does the engine's part: builds the scene, then calls Awake and Update.
 using UnityEngine;
 using UnityEngine.UI;
 

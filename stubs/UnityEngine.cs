@@ -39,7 +39,7 @@ namespace UnityEngine
     {
         public GameObject gameObject;
         public T GetComponent<T>() => gameObject.components.OfType<T>().FirstOrDefault();
-        // No parents in the stand-in: this looks at the object itself.
+        // No parents here: looks at the object itself.
         public T GetComponentInParent<T>() => GetComponent<T>();
     }
     public class MonoBehaviour : Component { }

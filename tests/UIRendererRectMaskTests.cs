@@ -36,11 +36,11 @@ public class UIRendererRectMaskTests
         gameObject.SendMessage("Update");
         Assert.Equal(centred, rect);
         mask.hasChanged = false;
-        mask.position = default;
+        mask.position = new Vector3(480, 0, 0);
         gameObject.SendMessage("Update");
         Assert.Equal(centred, rect);
         canvas.renderMode = RenderMode.ScreenSpaceCamera;
         gameObject.SendMessage("Update");
-        Assert.Equal(new Vector4(0, 0, 0.5f, 0.5f), rect);
+        Assert.Equal(new Vector4(0.25f, 0, 0.5f, 0.5f), rect);
     }
 }
