@@ -54,8 +54,8 @@ public class UIRendererRectMask : MonoBehaviour
             return;
         }
 
-        // With no canvas, or no world camera assigned, this falls back to Camera.main.
-        Camera cam = _canvas?.worldCamera ?? Camera.main;
+        // Overlay needs a null camera.
+        Camera cam = _canvas?.renderMode == RenderMode.ScreenSpaceOverlay ? null : _canvas?.worldCamera ?? Camera.main;
 
         // Obtener cantonadas do RectTransform (coordenadas normalizadas 0-1)
         Vector2 bottomLeft = WorldToNormalizedScreen(uiMaskRectTransform.TransformPoint(uiMaskRectTransform.rect.min), cam);
